@@ -12,7 +12,7 @@ namespace ASP
 
         protected void Application_Start(object sender, EventArgs e)
         {
-                System.Web.Http.RouteCollectionExtensions.MapHttpRoute(System.Web.Routing.RouteTable.Routes, "DefaultApi", "api/{controller}/{id}", new { id = RouteParameter.Optional });
+                System.Web.Http.RouteCollectionExtensions.MapHttpRoute(System.Web.Routing.RouteTable.Routes, "DefaultApi", "api/{controller}/{id}", new { id = RouteParameter.Optional }, new { id = @"\d*" });
                 System.Web.Http.RouteCollectionExtensions.MapHttpRoute(System.Web.Routing.RouteTable.Routes, "ActionApi", "api/{controller}/{action}/{id}", new { id = RouteParameter.Optional });
 
             JsonMediaTypeFormatter jsonFormatter = GlobalConfiguration.Configuration.Formatters.JsonFormatter;
