@@ -1,6 +1,7 @@
 using System;
 using System.Web;
 using System.Web.Http;
+using System.Web.Routing;
 using System.Net.Http.Formatting;
 using Newtonsoft.Json;
 
@@ -12,8 +13,8 @@ namespace ASP
 
         protected void Application_Start(object sender, EventArgs e)
         {
-                System.Web.Http.RouteCollectionExtensions.MapHttpRoute(System.Web.Routing.RouteTable.Routes, "DefaultApi", "api/{controller}/{id}", new { id = RouteParameter.Optional }, new { id = @"\d*" });
-                System.Web.Http.RouteCollectionExtensions.MapHttpRoute(System.Web.Routing.RouteTable.Routes, "ActionApi", "api/{controller}/{action}/{id}", new { id = RouteParameter.Optional });
+            RouteTable.Routes.MapHttpRoute("DefaultApi", "api/{controller}/{id}", new { id = RouteParameter.Optional }, new { id = @"\d*" });
+            RouteTable.Routes.MapHttpRoute("ActionApi", "api/{controller}/{action}/{id}", new { id = RouteParameter.Optional });
 
             JsonMediaTypeFormatter jsonFormatter = GlobalConfiguration.Configuration.Formatters.JsonFormatter;
 
